@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MyTree : ActionObject {
+
+	protected override void DoAction()
+	{
+		base.DoAction();
+		GetComponent<Animator>().SetTrigger("up");
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Portal : MonoBehaviour
+{
+	public static Portal instance;
+	public void Awake()
+	{
+		instance = this;
+	}
+
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface IActionable {
+    void DoAction();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using ZKWCryptoPlayerPrefs;
+
+public class Preference {
+
+}
