@@ -25,7 +25,8 @@ public static class Scenes
 		while (frames-- > 0) Engine.Frame();
 	}
 
-	public static GameObject Find(string name) => Engine.objects.Find(g => g.name == name);
+	// The newest object of that name: the scene's or the game's copy rather than a prefab.
+	public static GameObject Find(string name) => Engine.objects.FindLast(g => g.name == name);
 
 	// Steps until the ball has rolled to z, stopped or gone.
 	public static void RollTo(float z)
@@ -36,7 +37,7 @@ public static class Scenes
 	// The contact that the physics would deliver to the ball: a trigger, or else a collision.
 	public static void Touch(string name, bool trigger = true)
 	{
-		var thing = Engine.objects.Find(g => g.name == name && g.activeInHierarchy);
+		var thing = Find(name);
 		Ball.instance.gameObject.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? thing.GetComponent<Collider>() : new Collision { gameObject = thing });
 	}
 
@@ -144,10 +145,10 @@ public static class Scenes
 		Solid("Diamond", "Diamond", diamonds, 0, 5);
 		Solid("Diamond2", "Diamond", diamonds, 0, 10);
 
-		var drop = Add<DropTiles>("DropTiles", map, 0, 0, 35);
+		var drop = Add<DropTiles>("DropTiles", Add<Transform>("Drop", map, 0, 0, 35));
 		Solid("TileDrop", "TileDrop", drop.transform);
 		Solid("TileDrop2", "TileDrop", drop.transform, 0, 5);
-		var fall = Add<TileFall>("TileFall", map, 0, 0, 50);
+		var fall = Add<TileFall>("TileFall", Add<Transform>("Fall", map, 0, 0, 50));
 		fall.fallSpeed = 10;
 		fall.gameObject.tag = "TileFall";
 		Solid("FallPlate", "TileFall", fall.transform);
