@@ -26,7 +26,6 @@ public class JobTests
 		var p = Scenes.Find(name).transform.position;
 		return (MathF.Round(p.x, 2), MathF.Round(p.y, 2), MathF.Round(p.z, 2));
 	}
-	static int Count(string line, string text) => text.Split('\n').Count(l => l.Trim() == line);
 
 	static void Play(int level)
 	{
@@ -144,7 +143,7 @@ public class JobTests
 		Scenes.Touch("Diamond");
 		Scenes.Touch("Diamond2");
 		Scenes.Step();
-		Assert.Equal((2, 2), (MainController.instance.numDiamond, Count("sound: HitDiamond", log.ToString())));
+		Assert.Equal((2, 2), (MainController.instance.numDiamond, log.ToString().Split('\n').Count(l => l.Trim() == "sound: HitDiamond")));
 		Assert.True(diamond == null && Scenes.Find("DiamondEffect(Clone)") != null);
 		Scenes.RollTo(200);
 		Scenes.Touch("EndTile", trigger: false);
