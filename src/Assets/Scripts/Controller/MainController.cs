@@ -70,10 +70,10 @@ public class MainController : BaseController
 		for(int i = 0; i < templates.Count; i ++)
 		{
 			float cameraZBackward =  mainCamera.position.z - 20;
-			float cameraZFoward = mainCamera.position.z + 50;
+			float cameraZForward = mainCamera.position.z + 50;
 
 			if (i+1 < templates.Count && templates[i+1].position.z < cameraZBackward
-				|| templates[i].position.z > cameraZFoward)
+				|| templates[i].position.z > cameraZForward)
 			{
                 templates[i].transform.gameObject.SetActive (false);
 			}

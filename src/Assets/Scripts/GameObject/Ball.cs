@@ -38,7 +38,7 @@ public class Ball : MonoBehaviour
 
     bool isStop;
 	bool isTrigger = true;
-    bool isRecod;
+    bool isRecorded;
     bool isMove;
 
 	public System.Action onBeginFlying;
@@ -131,8 +131,8 @@ public class Ball : MonoBehaviour
             transformRotation = transformRotation * deltaRotation;
             rb.MoveRotation(transformRotation);
 
-            if (transform.position.y < -1 && !isRecod) {
-                isRecod = true;
+            if (transform.position.y < -1 && !isRecorded) {
+                isRecorded = true;
                 failX = transform.position.x;
                 failZ = transform.position.z;
             }
@@ -229,9 +229,9 @@ public class Ball : MonoBehaviour
         }
 		else if (collider.gameObject.layer == LayerMask.NameToLayer("Item"))
         {
-            if (!isRecod)
+            if (!isRecorded)
             {
-                isRecod = true;
+                isRecorded = true;
                 failX = transform.position.x;
                 failZ = transform.position.z;
             }

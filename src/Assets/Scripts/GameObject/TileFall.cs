@@ -21,9 +21,9 @@ public class TileFall : Tile {
                 
                 foreach(Transform child in transform)
                 {
-                    var coll1 = child.GetComponent<Collider>();
+                    var childColl = child.GetComponent<Collider>();
 
-                    if(coll1 != null) coll1.enabled = false;
+                    if(childColl != null) childColl.enabled = false;
 
                     var tire = child.GetComponent<Tire>();
 
