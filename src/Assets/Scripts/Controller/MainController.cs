@@ -52,8 +52,7 @@ public class MainController : BaseController
 
             for (int i = 0; i < levelTransform.childCount - 1; i++)
             {
-                var tran = levelTransform.GetChild(i);
-                templates.Add(tran);
+                templates.Add(levelTransform.GetChild(i));
             }
         }
 		InvokeRepeating ("IUpdate", 0, 0.5f);
@@ -75,11 +74,11 @@ public class MainController : BaseController
 			if (i+1 < templates.Count && templates[i+1].position.z < cameraZBackward
 				|| templates[i].position.z > cameraZForward)
 			{
-                templates[i].transform.gameObject.SetActive (false);
+                templates[i].gameObject.SetActive (false);
 			}
 			else
 			{
-                templates[i].transform.gameObject.SetActive(true);
+                templates[i].gameObject.SetActive(true);
             }
 		}
 	}
@@ -119,10 +118,8 @@ public class MainController : BaseController
     {
 		hasOneLife = false;
         UnityCallAndroid.instance.UnityRewardVideoIsLoad ();
-        bool rewardIsLoad = UnityCallAndroid.instance.rewardIsLoad;
 
-        
-		if (rewardIsLoad)	UnityCallAndroid.instance.RewardVideoShow ();
+		if (UnityCallAndroid.instance.rewardIsLoad)	UnityCallAndroid.instance.RewardVideoShow ();
 
     }
 

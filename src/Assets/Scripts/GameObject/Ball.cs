@@ -58,8 +58,8 @@ public class Ball : MonoBehaviour
         speed = MainController.instance.myLevel.ballSpeed;
 		rb = GetComponent<Rigidbody> ();
 
-		transformPosition = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-		transformRotation = new Quaternion (transform.rotation.x, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+		transformPosition = transform.position;
+		transformRotation = transform.rotation;
 	}
 	
 	void Move()
@@ -275,9 +275,7 @@ public class Ball : MonoBehaviour
     {
         UnityCallAndroid.instance.UnityRewardVideoIsLoad();
 
-        bool rewardIsLoad = UnityCallAndroid.instance.rewardIsLoad;
-
-        if (MainController.instance.hasOneLife && rewardIsLoad)
+        if (MainController.instance.hasOneLife && UnityCallAndroid.instance.rewardIsLoad)
         {
             return true;
         }

@@ -16,7 +16,7 @@ public class Cannon : ActionObject {
         for(int i = 0; i < 4 || MainCamera.instance.status == MainCamera.Status.Stop; i ++)
         {
             var missile = Instantiate(MonoUtils.instance.cannonShootEffect, shootPosition.position, Quaternion.identity);
-            iTween.MoveTo(missile, shootPosition.position + shootPosition.transform.forward * 60, 4.5f);
+            iTween.MoveTo(missile, shootPosition.position + shootPosition.forward * 60, 4.5f);
             Sound.instance.Play(Sound.Others.CannonShoot);
             yield return new WaitForSeconds(rateTime);
         }
